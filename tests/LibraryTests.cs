@@ -43,7 +43,7 @@ public class LibraryTests
 
 	class PreRenderedButtons : DefaultButtons
 	{
-		public void PreRender()
+		public void RunPreRender()
 		{
 			OnPreRender(EventArgs.Empty);
 		}
@@ -57,7 +57,7 @@ public class LibraryTests
 		page.Controls.Add(buttons);
 		page.Controls.Add(new TextBox { ID = "Query" });
 		buttons.Settings.Add(new DefaultButtonSetting { ControlID = "Query", ButtonID = "Search" });
-		Assert.Contains("'Search'", Assert.Throws<HttpException>(() => buttons.PreRender()).Message);
+		Assert.Contains("'Search'", Assert.Throws<HttpException>(() => buttons.RunPreRender()).Message);
 	}
 
 	[Fact]
